@@ -1,13 +1,10 @@
 using Infragistics.Controls.Menus;
-using Infragistics.Windows.Automation.Peers;
-using Infragistics.Windows.Helpers;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Infragistics.Controls.Layouts;
 using System.Windows.Interactivity;
 using System.Windows.Media;
 
