@@ -26,11 +26,6 @@ namespace Infragistics.Controls.Menus
         {
             return new XamMenuItem();
         }
-
-        protected override bool IsItemItsOwnContainerOverride(object item)
-        {
-            return item is XamMenuItem;
-        }
     }
 
     /// <summary>
@@ -46,11 +41,6 @@ namespace Infragistics.Controls.Menus
         protected override DependencyObject GetContainerForItemOverride()
         {
             return new XamMenuItem();
-        }
-
-        protected override bool IsItemItsOwnContainerOverride(object item)
-        {
-            return item is XamMenuItem;
         }
     }
 }
