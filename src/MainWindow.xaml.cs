@@ -152,8 +152,8 @@ namespace XamMenuRequirements
             if (_menuPopup != null)
             {
                 // Loaded can fire more than once, for example after an item is re-added to the
-                // tree. Each time adds another Opened handler, but every handler sets the same
-                // offset, so the result is unchanged.
+                // tree, so the handler is removed before it is added and stays hooked only once.
+                _menuPopup.Opened -= _menuPopup_Opened;
                 _menuPopup.Opened += _menuPopup_Opened;
             }
         }
