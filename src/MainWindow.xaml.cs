@@ -130,8 +130,8 @@ namespace XamMenuRequirements
             base.OnAttached();
             // The template may not be applied yet when the behavior attaches, so the lookup can
             // return null. In that case the hookup waits for Loaded.
-            _menuPopup = (Popup)Infragistics.Windows.Utilities.GetDescendantFromName((DependencyObject)this.AssociatedObject, "Popup");
-            if ((_menuPopup != null))
+            _menuPopup = (Popup)Infragistics.Windows.Utilities.GetDescendantFromName(this.AssociatedObject, "Popup");
+            if (_menuPopup != null)
                 _menuPopup.Opened += _menuPopup_Opened;
             else
                 this.AssociatedObject.Loaded += AssociatedObject_Loaded;
@@ -147,7 +147,7 @@ namespace XamMenuRequirements
         {
             // The lookup runs again here because the template is applied by now. If no element
             // named "Popup" exists, the item is left unshifted.
-            _menuPopup = (Popup)Infragistics.Windows.Utilities.GetDescendantFromName((DependencyObject)this.AssociatedObject, "Popup");
+            _menuPopup = (Popup)Infragistics.Windows.Utilities.GetDescendantFromName(this.AssociatedObject, "Popup");
 
             if (_menuPopup != null)
             {
@@ -170,7 +170,7 @@ namespace XamMenuRequirements
             // InvalidCastException for any other panel. The offset is measured in that panel's
             // coordinates.
             var parent = (StackPanel)VisualTreeHelper.GetParent(this.AssociatedObject);
-            GeneralTransform childOffset = ((Visual)this.AssociatedObject).TransformToVisual(((Visual)parent));
+            GeneralTransform childOffset = this.AssociatedObject.TransformToVisual(parent);
             Point offset = childOffset.Transform(new Point(0, 0));
             // Cancels the item's X offset inside its panel so the dropdown's left edge lines up
             // with the panel's left edge. For example, an item 60 units from the panel's start
